@@ -403,4 +403,33 @@ namespace Framework.DxO
 
     }
 
+    /// <summary>
+    /// 雇用主です。
+    /// </summary>
+    public class Employer
+    {
+        string companyName;  // 会社名
+
+        public string CompanyName
+        {
+            get { return this.companyName; }
+            set { this.companyName = value; }
+        }
+    }
+
+    /// <summary>
+    /// An Employer, so it copies onto an Employer property, while an Employer does not copy onto
+    /// a BigEmployer one.
+    /// </summary>
+    public class BigEmployer : Employer
+    {
+    }
+
+    /// <summary>
+    /// A Hashtable subclass that a plain Hashtable has to be copied into entry by entry.
+    /// </summary>
+    public class ExtHashTable : Hashtable
+    {
+    }
+
 }

@@ -88,4 +88,10 @@ namespace Framework.DxO
     /// </summary>
     public enum Gender { male, female };
 
+    /// <summary>
+    /// Member order fixes the underlying values: Unitedstates is 0, Japan 1, UnitedKingdam 2, and
+    /// the transfer shape stores this as an int.
+    /// </summary>
+    public enum Nationarity {Unitedstates,Japan,UnitedKingdam}
+
 }
