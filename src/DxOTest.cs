@@ -643,6 +643,98 @@ namespace Framework.DxO{
         }
 
         #endregion
+
+        #region イベントと変換規則のテスト
+
+        // イベントが実際に発火すること
+        [Test]
+        public void IEmployeeからIEmployeeDTOへの変換_イベントが実際に発火する()
+        {
+            List<string> events = new List<string>();
+            this.employeeToDTO.PrepareConvert += (sender, args) => events.Add("Prepare " + args.PropertyName);
+            this.employeeToDTO.ConvertCompleted += (sender, args) => events.Add("Completed " + args.PropertyName);
+            this.employeeToDTO.ConvertFail += (sender, args) => events.Add("Fail " + args.PropertyName);
+            // Convert
+            this.employeeToDTO.Convert(this.employee, this.employeeDTO);
+            // チェック
+            Assert.AreEqual(new string[] { "Prepare Person", "Completed Person" }, events.GetRange(events.IndexOf("Prepare Person"), 2).ToArray());
+            Assert.AreEqual(new string[] { "Prepare FaceColor", "Fail FaceColor" }, events.GetRange(events.IndexOf("Prepare FaceColor"), 2).ToArray());
+            // Mapped properties raise none of the exchange's events.
+            Assert.IsFalse(events.Exists(e => e.EndsWith(" Income") || e.EndsWith(" Parent") || e.EndsWith(" Pet")));
+        }
+
+        // イベントハンドラの例外は握りつぶさない
+        [ExpectedException(typeof(InvalidOperationException))]
+        [Test]
+        public void IEmployeeからIEmployeeDTOへの変換_イベントハンドラの例外()
+        {
+            this.employeeToDTO.ConvertCompleted += (sender, args) => { throw new InvalidOperationException(args.PropertyName); };
+            // Convert
+            this.employeeToDTO.Convert(this.employee, this.employeeDTO);
+        }
+
+        // int の範囲を超える long は戻らない
+        [Test]
+        public void IEmployeeDTOからIEmployeeへの変換_int範囲外のlong()
+        {
+            this.employee.LongAge = 400;
+            this.employeeDTO.LongAge = (long)int.MaxValue + 1;
+            this.employeeDTO.Gender = Gender.female;
+            // ConvertReverse
+            this.dtoToEmployee.Convert(this.employeeDTO, this.employee);
+            // チェック
+            Assert.AreEqual(400, this.employee.LongAge);
+            // The copy goes on with the properties after the one that failed.
+            Assert.AreEqual(Gender.female, this.employee.Gender);
+        }
+
+        // コレクションを持たないプロパティには新しいコレクションを作る
+        [Test]
+        public void IEmployeeからIEmployeeDTOへの変換_コレクションが無い場合()
+        {
+            this.employee.Ralations = new string[] { "会社" };
+            this.employeeDTO.Ralations = null;
+            // Convert
+            this.employeeToDTO.Convert(this.employee, this.employeeDTO);
+            // チェック
+            Assert.AreEqual("会社", this.employeeDTO.Ralations[0]);
+        }
+
+        class FailingConverter : AbstractPropertyConverter
+        {
+            protected override bool DoConvert(object source, ref object dest, Type expectType)
+            {
+                return false;
+            }
+        }
+
+        static List<string> RecordEvents(IPropertyConverter converter)
+        {
+            List<string> events = new List<string>();
+            converter.PrepareConvert += (sender, args) => events.Add("Prepare " + args.PropertyName);
+            converter.ConvertCompleted += (sender, args) => events.Add("Completed " + args.PropertyName);
+            converter.ConvertFail += (sender, args) => events.Add("Fail " + args.PropertyName);
+            return events;
+        }
+
+        // プロパティコンバータ自身のイベント
+        [Test]
+        public void プロパティコンバータのイベント()
+        {
+            object dest = null;
+            IPropertyConverter converter = new PetToPetsConverter();
+            List<string> events = RecordEvents(converter);
+            converter.Convert("Pet", "John", ref dest, typeof(string[]));
+            Assert.AreEqual(new string[] { "Prepare Pet", "Completed Pet" }, events.ToArray());
+            Assert.AreEqual("Pochi", ((string[])dest)[0]);
+
+            converter = new FailingConverter();
+            events = RecordEvents(converter);
+            converter.Convert("Pet", "John", ref dest, typeof(string[]));
+            Assert.AreEqual(new string[] { "Prepare Pet", "Fail Pet" }, events.ToArray());
+        }
+
+        #endregion
         #endregion
 
     }
