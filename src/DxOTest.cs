@@ -126,9 +126,7 @@ namespace Framework.DxO{
             // チェック
             Assert.AreEqual(this.employeeDTO.LongAge, this.employee.LongAge);
 
-            // Sets Age, not LongAge, so the reverse copy writes back the 400 that came across
-            // earlier and the check passes on that round-trip value.
-            this.employeeDTO.Age = 800;
+            this.employeeDTO.LongAge = 800;
             // ConvertReverse
             this.dtoToEmployee.Convert(this.employeeDTO, this.employee);
             // チェック
@@ -393,17 +391,17 @@ namespace Framework.DxO{
             // Convert
             this.employeeToDTO.Convert(this.employee, this.employeeDTO);
             // チェック
-            Assert.AreEqual(this.employeeDTO.AddressMap["自宅"], this.employee.AddressMap["自宅"]);
-            Assert.AreEqual(this.employeeDTO.AddressMap["会社"], this.employee.AddressMap["会社"]);
+            Assert.AreEqual(this.employeeDTO.SelulerMap["自宅"], this.employee.SelulerMap["自宅"]);
+            Assert.AreEqual(this.employeeDTO.SelulerMap["会社"], this.employee.SelulerMap["会社"]);
 
-            this.employeeDTO.AddressMap.Clear();
-            this.employeeDTO.AddressMap["実家"] = "0000000003";
-            this.employeeDTO.AddressMap["実家2"] = "0000000004";
+            this.employeeDTO.SelulerMap.Clear();
+            this.employeeDTO.SelulerMap["実家"] = "0000000003";
+            this.employeeDTO.SelulerMap["実家2"] = "0000000004";
             // ConvertReverse
             this.dtoToEmployee.Convert(this.employeeDTO, this.employee);
             // チェック
-            Assert.AreEqual(this.employeeDTO.AddressMap["実家"], this.employee.AddressMap["実家"]);
-            Assert.AreEqual(this.employeeDTO.AddressMap["実家2"], this.employee.AddressMap["実家2"]);
+            Assert.AreEqual(this.employeeDTO.SelulerMap["実家"], this.employee.SelulerMap["実家"]);
+            Assert.AreEqual(this.employeeDTO.SelulerMap["実家2"], this.employee.SelulerMap["実家2"]);
         }
 
 
