@@ -572,12 +572,14 @@ namespace Framework.DxO{
             // チェック
             Assert.AreEqual(this.employeeDTO.Portrait.Size, this.employee.Portrait.Size);
 
+            this.employeeDTO.Portrait.Dispose();
             this.employeeDTO.Portrait = Image.FromFile("./test/Framework.DxO/testDxo.bmp");
             // ConvertReverse
             this.dtoToEmployee.Convert(this.employeeDTO, this.employee);
             // チェック
             Assert.AreEqual(this.employeeDTO.Portrait.Width, this.employee.Portrait.Width);
             Assert.AreEqual(this.employeeDTO.Portrait.Height, this.employee.Portrait.Height);
+            this.employeeDTO.Portrait.Dispose();
         }
         // プロパティにのImage とstring
         [Test]
@@ -588,7 +590,10 @@ namespace Framework.DxO{
             // Convert
             this.employeeToDTO.Convert(this.employee, this.employeeDTO);
             // チェック
-            Assert.AreEqual(this.employeeDTO.Portrait2.Size, Image.FromFile(this.employee.Portrait2).Size);
+            using (Image portrait = Image.FromFile(this.employee.Portrait2))
+            {
+                Assert.AreEqual(this.employeeDTO.Portrait2.Size, portrait.Size);
+            }
 
             // Sets Portrait, not Portrait2; the check below compares against the value left over
             // from the forward copy.
@@ -596,7 +601,12 @@ namespace Framework.DxO{
             // ConvertReverse
             this.dtoToEmployee.Convert(this.employeeDTO, this.employee);
             // チェック
-            Assert.AreEqual(this.employeeDTO.Portrait2.Size, Image.FromFile(this.employee.Portrait2).Size);
+            using (Image portrait = Image.FromFile(this.employee.Portrait2))
+            {
+                Assert.AreEqual(this.employeeDTO.Portrait2.Size, portrait.Size);
+            }
+            this.employeeDTO.Portrait.Dispose();
+            this.employeeDTO.Portrait2.Dispose();
         }
 
 
