@@ -163,7 +163,7 @@ namespace Framework.DxO{
             Assert.AreNotEqual(this.employeeDTO.FaceColor, this.employee.FaceColor);
 
             // Any int set here must still fail to turn into a Color on the way back.
-            this.employeeDTO.FaceColor = unchecked((int)0xffff);
+            this.employeeDTO.FaceColor = 0xffff;
             // ConvertReverse
             this.dtoToEmployee.Convert(this.employeeDTO, this.employee);
             // チェック
