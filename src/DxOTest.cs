@@ -135,7 +135,7 @@ namespace Framework.DxO{
 
         // プロパティに Color と Color
         [Test]
-        public void IEmployeeからIEmployeeDTOへの変換_Color_int()
+        public void IEmployeeからIEmployeeDTOへの変換_Color相互()
         {
             // IEmployee
             this.employee.SkinColor = Color.Pink;
@@ -153,7 +153,7 @@ namespace Framework.DxO{
 
         // プロパティに Color と Int
         [Test]
-        public void IEmployeeからIEmployeeDTOへの変換_enum_int_失敗()
+        public void IEmployeeからIEmployeeDTOへの変換_Color_int_失敗()
         {
             // IEmployee
             this.employee.FaceColor = Color.Pink;
